@@ -120,8 +120,8 @@ public class HelicopterSelection : MonoBehaviour
 
     }
     /// <summary>
-    /// A finished ad adds 100 to coins in memory only. The value reaches PlayerPrefs on the next
-    /// successful unlock(), so leaving the scene before that loses the reward.
+    /// A finished ad adds 100 to coins and saves them, as unlock() does, so the reward stays when
+    /// the player leaves the scene.
     /// </summary>
     void AdCallbackhanler(ShowResult result)
     {
@@ -132,6 +132,7 @@ public class HelicopterSelection : MonoBehaviour
 
   
                 coins = coins + 100;
+                PlayerPrefs.SetInt("coins", coins);
                 Debug.Log("Ad Finished. Rewarding player...");
                 break;
             case ShowResult.Skipped:

@@ -24,19 +24,19 @@ public class heliselection : MonoBehaviour {
 
         // Unset keys read as 0, so on a fresh install every buy button stays visible.
         if (PlayerPrefs.GetInt("buy1") == 3) {
-            buy[0].SetActive(false);
-        }
-        if (PlayerPrefs.GetInt("buy2") == 3) {
             buy[1].SetActive(false);
         }
-        if (PlayerPrefs.GetInt("buy3") == 3) {
+        if (PlayerPrefs.GetInt("buy2") == 3) {
             buy[2].SetActive(false);
         }
-        if (PlayerPrefs.GetInt("buy4") == 3) {
+        if (PlayerPrefs.GetInt("buy3") == 3) {
             buy[3].SetActive(false);
         }
-        if (PlayerPrefs.GetInt("buy5") == 3) {
+        if (PlayerPrefs.GetInt("buy4") == 3) {
             buy[4].SetActive(false);
+        }
+        if (PlayerPrefs.GetInt("buy5") == 3) {
+            buy[5].SetActive(false);
         }
     }
     public void adshowing()
