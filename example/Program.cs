@@ -20,7 +20,7 @@ public static class Host
     {
         ["characters"] = 6, ["levels"] = 25, ["lockimgs"] = 24, ["regions"] = 3, ["btninvisible"] = 6, ["buy"] = 6, ["forman"] = 2,
     };
-    // What the scene shows only on an event, or when the script starts, starts hidden.
+    // What the scene shows only on an event, or when the script starts, starts hidden; msgcoins starts disabled.
     static readonly string[] hidden = { "fader", "fader1", "insufficentfund", "coinswithanimation", "rewardcoinanimation", "faderL", "loading", "regions" };
 
     public static MonoBehaviour script;
@@ -57,7 +57,7 @@ public static class Host
     }
 
     /// <summary>Drops the old scene, builds the script's scene with every public object field filled, and runs Start.</summary>
-    public static MonoBehaviour Load(string name)
+    public static void Load(string name)
     {
         var type = typeof(move).Assembly.GetType(name) ?? throw new ArgumentException("no script " + name);
         PlayerLoop.Clear();
@@ -82,10 +82,7 @@ public static class Host
             else if (typeof(UnityEngine.Object).IsAssignableFrom(t))
                 field.SetValue(script, Make(t, field.Name, field.Name));
         }
-        if (script is HelicopterSelection)
-            ((HelicopterSelection)script).msgcoins.enabled = false;
         PlayerLoop.Run(0);
-        return script;
     }
 
     // A scene object of that name, at a place of its own, carrying the component asked for.
@@ -96,13 +93,23 @@ public static class Host
         go.SetActive(!hidden.Contains(field));
         if (field == "uisoundgameobject")
             go.AddComponent<AudioSource>();
-        return type == typeof(GameObject) ? go : go.AddComponent(type);
+        if (type == typeof(GameObject))
+            return go;
+        var component = go.AddComponent(type);
+        if (field == "msgcoins")
+            ((Behaviour)component).enabled = false;
+        return component;
     }
 
     /// <summary>A button press: the scene's object of that name is the one selected, then the script's public method runs.</summary>
     public static void Click(string method, string button = null)
     {
         var pressed = button == null ? null : PlayerLoop.scene.Find(g => g.name == button) ?? new GameObject(button);
+        if (pressed?.GetComponent<Button>() is Button b && !b.interactable)
+        {
+            Console.WriteLine(button + " is not interactable");
+            return;
+        }
         EventSystem.current.SetSelectedGameObject(pressed);
         var m = script.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance) ?? throw new ArgumentException("no public method " + method);
         m.Invoke(script, null);

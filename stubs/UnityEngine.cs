@@ -108,7 +108,6 @@ namespace UnityEngine
         {
             scene.Clear();
             invokes.Clear();
-            started.Clear();
         }
 
         /// <summary>Starts the new scripts, then runs frames for that many seconds.</summary>
@@ -123,8 +122,7 @@ namespace UnityEngine
                 foreach (var call in invokes.FindAll(c => c.due <= now + 1e-6))
                 {
                     invokes.Remove(call);
-                    if (scene.Contains(call.script.gameObject))
-                        call.script.Call(call.method);
+                    call.script.Call(call.method);
                 }
                 StartScripts();
             }
