@@ -122,7 +122,7 @@ public static class Host
         foreach (var field in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly))
         {
             var value = field.GetValue(field.IsStatic ? null : script);
-            if (value is IList list && !(value is string))
+            if (value is IList list)
                 for (int i = 0; i < list.Count; i++)
                     lines.Add($"{field.Name}[{i}]: {Describe(list[i])}");
             else
