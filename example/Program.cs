@@ -81,6 +81,8 @@ public static class Host
                 field.SetValue(script, Activator.CreateInstance(t));
             else if (typeof(UnityEngine.Object).IsAssignableFrom(t))
                 field.SetValue(script, Make(t, field.Name, field.Name));
+            else if (t == typeof(Vector3))
+                field.SetValue(script, new Vector3(PlayerLoop.scene.Count, 0, 0));
         }
         PlayerLoop.Run(0);
     }

@@ -73,10 +73,9 @@ public class HelicopterSelection : MonoBehaviour
             newgo.transform.position = Vector3.zero;
             characterList.Add(newgo);
             newgo.SetActive(false);
-            // The first copy is moved to pos and every other copy sits at the origin, so only
-            // index 0 starts at the display spot.
+            // Each copy is moved to pos, so whichever one is shown stands at the display spot.
             characterList[index].SetActive(true);
-            characterList[0].transform.position = pos;
+            newgo.transform.position = pos;
             if (PlayerPrefs.GetInt("sound") == 2)
             {
                 UISOUND.volume = 0;

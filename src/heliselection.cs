@@ -17,7 +17,7 @@ public class heliselection : MonoBehaviour {
     int a;
 
     void Start() {
-        PlayerPrefs.SetInt("coins", 500);
+        PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins", 500));
 
 
 

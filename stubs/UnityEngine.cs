@@ -171,7 +171,7 @@ namespace UnityEngine
     {
         public static readonly SortedDictionary<string, int> saved = new SortedDictionary<string, int>();
 
-        public static int GetInt(string key) => saved.TryGetValue(key, out var value) ? value : 0;
+        public static int GetInt(string key, int defaultValue = 0) => saved.TryGetValue(key, out var value) ? value : defaultValue;
         public static void SetInt(string key, int value) => saved[key] = value;
         public static void DeleteAll() => saved.Clear();
     }

@@ -28,6 +28,7 @@ public class HelicopterSelectionTests : SceneTest
         var s = Play<HelicopterSelection>("set gadi5 2", "load HelicopterSelection", "click Previous", "wait 0.02");
         Assert.Equal(5, s.index);
         Assert.True(s.characterList[5].activeSelf);
+        Assert.Equal(s.pos, s.characterList[5].transform.position);
         Assert.True(s.NextB.activeSelf);
         Assert.False(s.Unlock.activeSelf);
         Play<HelicopterSelection>("click Next", "click Next", "wait 0.02");

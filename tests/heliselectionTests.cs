@@ -6,10 +6,10 @@ using Xunit;
 public class heliselectionTests : SceneTest
 {
     [Fact]
-    public void Opening_sets_500_coins_and_keeps_bought_buttons_hidden()
+    public void Opening_gives_500_coins_once_and_keeps_bought_buttons_hidden()
     {
-        var s = Play<heliselection>("set coins 10", "load heliselection", "click heli2 2", "load heliselection");
-        Assert.Equal(500, Saved("coins"));
+        var s = Play<heliselection>("load heliselection", "click heli2 2", "load heliselection");
+        Assert.Equal(300, Saved("coins"));
         Assert.Equal(new[] { true, true, false, true, true, true }, s.buy.Select(b => b.activeSelf));
     }
 
