@@ -105,7 +105,7 @@ public class HelicopterSelection : MonoBehaviour
     {
 
         ShowOptions options = new ShowOptions();
-        options.resultCallback = AdCallbackhanler;
+        options.resultCallback = AdCallbackHandler;
         if (Advertisement.IsReady("rewardedVideo"))
         {
 
@@ -122,7 +122,7 @@ public class HelicopterSelection : MonoBehaviour
     /// A finished ad adds 100 to coins and saves them, as unlock() does, so the reward stays when
     /// the player leaves the scene.
     /// </summary>
-    void AdCallbackhanler(ShowResult result)
+    void AdCallbackHandler(ShowResult result)
     {
         switch (result)
         {

@@ -273,7 +273,7 @@ public class helicopterShop : MonoBehaviour
 
     public void adshowing()
     {
-        ShowOptions showOptions = new ShowOptions() { resultCallback = AdCallbackhanler };
+        ShowOptions showOptions = new ShowOptions() { resultCallback = AdCallbackHandler };
                 if(Advertisement.IsReady("rewardedVideo"))
         {
             // The animation is hidden before the ad plays so the payout countdown doesn't run
@@ -283,7 +283,7 @@ public class helicopterShop : MonoBehaviour
 
         }
     }
-    void AdCallbackhanler(ShowResult result)
+    void AdCallbackHandler(ShowResult result)
         {
          switch(result)
          {

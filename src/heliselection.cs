@@ -42,7 +42,7 @@ public class heliselection : MonoBehaviour {
     public void adshowing()
     {
         ShowOptions options = new ShowOptions();
-        options.resultCallback = AdCallbackhanler;
+        options.resultCallback = AdCallbackHandler;
         // When no rewarded ad is ready, the tap does nothing.
         if (Advertisement.IsReady("rewardedVideo"))
         {
@@ -56,7 +56,7 @@ public class heliselection : MonoBehaviour {
         }
 
     }
-    void AdCallbackhanler(ShowResult result)
+    void AdCallbackHandler(ShowResult result)
     {
         switch (result)
         {
