@@ -2,17 +2,17 @@ using UnityEngine;
 using UnityEngine.UI;
 public class prioritysolider : MonoBehaviour {
     public Image[] forman;
-    private int a;
+    private int barCount;
     public float feul;
     public static bool mandied;
     // Use this for initialization
     void Start() {
-        a = forman.Length;
+        barCount = forman.Length;
     }
 
     // Update is called once per frame
     void Update() {
-        for (int i = 0; i < a; i++) {
+        for (int i = 0; i < barCount; i++) {
 
             if (forman[i] && forman[i].gameObject.transform.root.gameObject.activeSelf == true) {
                 // With feul at 0 a full bar lasts 100 s. feul is added every frame and is not
