@@ -70,7 +70,6 @@ public class HelicopterSelection : MonoBehaviour
             GameObject newgo = Instantiate(go);
             newgo.name = go.name;
             newgo.transform.SetParent(GameObject.Find("chracter").transform);
-            newgo.transform.position = Vector3.zero;
             characterList.Add(newgo);
             newgo.SetActive(false);
             // Each copy is moved to pos, so whichever one is shown stands at the display spot.
